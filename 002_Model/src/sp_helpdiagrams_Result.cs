@@ -1,0 +1,14 @@
+namespace Model
+{
+    /// <summary>
+    /// Database's own diagram list result.
+    /// </summary>
+    public class sp_helpdiagrams_Result
+    {
+        public string Database { get; set; }
+        public string Name { get; set; }
+        public int ID { get; set; }
+        public string Owner { get; set; }
+        public int OwnerID { get; set; }
+    }
+}
