@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Windows.Media.Imaging;
 using System.Windows.Media.Animation;
+using DalriRio.Streamer.Model;
 
 namespace Model
 {

@@ -1,0 +1,6 @@
+namespace TelraTia
+{
+    public interface IMessageData
+    {
+    }
+}
