@@ -1,12 +1,23 @@
 #!/usr/bin/env bash
-# Installs what is missing, builds the solution and runs the tests.
+# Installs what is missing (Mono, PostgreSQL), starts PostgreSQL, recreates the lobby database
+# from 002_Model/sql, builds the solution and runs the tests.
 set -euo pipefail
 cd "$(dirname "$0")"
 
-if ! command -v mono >/dev/null; then
+if ! command -v mono >/dev/null || ! command -v pg_ctlcluster >/dev/null; then
     apt-get update -qq
-    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete >/dev/null
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete postgresql >/dev/null
 fi
+
+service postgresql start >/dev/null
+as_postgres() { su postgres -c "psql -v ON_ERROR_STOP=1 -q $*"; }
+as_postgres "-c 'DROP DATABASE IF EXISTS lobby'"
+as_postgres "-c 'DROP ROLE IF EXISTS lobby'"
+as_postgres "-c \"CREATE ROLE lobby LOGIN PASSWORD 'lobby'\""
+as_postgres "-c 'CREATE DATABASE lobby OWNER lobby'"
+for f in 002_Model/sql/*.sql; do
+    PGPASSWORD=lobby psql -v ON_ERROR_STOP=1 -q -h 127.0.0.1 -U lobby -d lobby -f "$f"
+done
 
 dotnet build BackEnd.sln
 dotnet test BackEnd.sln --no-build
