@@ -1,4 +1,5 @@
--- The lobby database: one table for each entity set of Entities, and GameVersion.
+-- The lobby database: one table for each entity set of Entities (sysdiagrams comes with
+-- sp_upgraddiagrams, in 05_diagrams.sql), and GameVersion.
 
 CREATE TABLE "Channel" (
     "ChannelID" bigserial PRIMARY KEY,
@@ -126,14 +127,6 @@ CREATE TABLE "News" (
 CREATE TABLE "SysConfig" (
     "ConfigKey" text PRIMARY KEY,
     "Value" text
-);
-
-CREATE TABLE "sysdiagrams" (
-    "name" text,
-    "principal_id" integer,
-    "diagram_id" serial PRIMARY KEY,
-    "version" integer,
-    "definition" bytea
 );
 
 CREATE TABLE "User" (
