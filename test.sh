@@ -20,4 +20,9 @@ for f in 002_Model/sql/*.sql; do
 done
 
 dotnet build BackEnd.sln
-dotnet test BackEnd.sln --no-build
+# The tests reach the chat stand-in as chat.example, pointed at this machine for this command only.
+unshare -m sh -c 'mount --bind stubs/ChatServer/hosts /etc/hosts
+    mono stubs/ChatServer/bin/Debug/net48/ChatServer.exe token-1=1 token-2=2 & server=$!
+    dotnet test BackEnd.sln --no-build; status=$?
+    kill $server
+    exit $status'
