@@ -33,16 +33,11 @@ namespace EF6Npgsql
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
         {
             var command = new NpgsqlCommand();
-            foreach (var p in commandTree.Parameters)
-            {
-                command.Parameters.Add(NewParameter(p.Key, p.Value, null));
-            }
             var function = commandTree as DbFunctionCommandTree;
             if (function != null)
             {
                 command.CommandType = CommandType.StoredProcedure;
                 command.CommandText = Quote(function.EdmFunction.Name);
-                command.Parameters.Clear();
                 foreach (var p in function.EdmFunction.Parameters)
                 {
                     var parameter = NewParameter(p.Name, p.TypeUsage, null);
@@ -53,6 +48,10 @@ namespace EF6Npgsql
             }
             else
             {
+                foreach (var p in commandTree.Parameters)
+                {
+                    command.Parameters.Add(NewParameter(p.Key, p.Value, null));
+                }
                 command.CommandText = new SqlWriter(command).Write(commandTree);
             }
             return CreateCommandDefinition(command);
