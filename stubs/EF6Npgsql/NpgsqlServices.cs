@@ -1,8 +1,10 @@
 // Stand-in for an Entity Framework 6 provider for PostgreSQL (no such provider is served here).
 // It hands every command on to Npgsql. The manifest is EF's own SQL Server one, so the store
 // metadata keeps SQL Server type names. It writes SQL only for what the lobby's jobs use: scans,
-// filters, projections, sorts, skip and take, inserts, updates, deletes and calls of functions.
-// Values always travel as parameters. Anything else throws NotSupportedException.
+// filters, projections, sorts, skip and take, the joins and applies that Include, explicit and lazy
+// loads make, CASE and CAST, aggregates (Count, Min, Max, Sum), EXISTS (Any), LIKE (a string's
+// Contains, StartsWith, EndsWith), IN (a list's Contains), inserts, updates, deletes and calls of
+// functions. Values always travel as parameters. Anything else throws NotSupportedException.
 using System;
 using System.Data;
 using System.Data.Common;

@@ -12,6 +12,8 @@ namespace EF6Npgsql
     internal class SqlWriter
     {
         private readonly NpgsqlCommand _command;
+        // The group variable of a GroupBy names the same rows as its input variable.
+        private readonly Dictionary<string, string> _groups = new Dictionary<string, string>();
 
         public SqlWriter(NpgsqlCommand command)
         {
@@ -57,13 +59,7 @@ namespace EF6Npgsql
 
         private string Returning(DbExpression returning)
         {
-            return returning == null ? "" : " RETURNING " + Columns((DbNewInstanceExpression)returning);
-        }
-
-        private string Columns(DbNewInstanceExpression row)
-        {
-            var names = ((RowType)row.ResultType.EdmType).Properties;
-            return string.Join(", ", row.Arguments.Select((a, i) => Expr(a) + " AS " + NpgsqlServices.Quote(names[i].Name)));
+            return returning == null ? "" : " RETURNING " + Columns(returning);
         }
 
         private string From(DbExpression collection)
@@ -86,6 +82,9 @@ namespace EF6Npgsql
             return " ORDER BY " + string.Join(", ", keys.Select(k => Expr(k.Expression) + (k.Ascending ? " ASC" : " DESC")));
         }
 
+        // Every query is written as nested selects. A select's columns are the primitive members of
+        // its element type, nested members named by their path ("Extent1.ChannelID"), so a chain of
+        // properties from a variable names one column of that variable's select.
         private string Select(DbExpression e)
         {
             switch (e.ExpressionKind)
@@ -97,12 +96,7 @@ namespace EF6Npgsql
                     return "SELECT *" + Source(filter.Input) + " WHERE " + Expr(filter.Predicate);
                 case DbExpressionKind.Project:
                     var project = (DbProjectExpression)e;
-                    var row = project.Projection as DbNewInstanceExpression;
-                    if (row == null)
-                    {
-                        break;
-                    }
-                    return "SELECT " + Columns(row) + Source(project.Input);
+                    return "SELECT " + Columns(project.Projection) + Source(project.Input);
                 case DbExpressionKind.Sort:
                     var sort = (DbSortExpression)e;
                     return "SELECT *" + Source(sort.Input) + OrderBy(sort.SortOrder);
@@ -112,8 +106,95 @@ namespace EF6Npgsql
                 case DbExpressionKind.Limit:
                     var limit = (DbLimitExpression)e;
                     return "SELECT * FROM " + From(limit.Argument) + " AS \"Limit\" LIMIT " + Expr(limit.Limit);
+                case DbExpressionKind.InnerJoin:
+                case DbExpressionKind.LeftOuterJoin:
+                    var join = (DbJoinExpression)e;
+                    var columns = new[] { join.Left, join.Right }.SelectMany(i => Paths(i.VariableType).Select(p => Variable(i.VariableName, p) + " AS " + Alias(Name(i.VariableName, p))));
+                    return "SELECT " + string.Join(", ", columns) + Source(join.Left) + " " + Joins[e.ExpressionKind] + " " + From(join.Right.Expression)
+                        + " AS " + NpgsqlServices.Quote(join.Right.VariableName) + " ON " + Expr(join.JoinCondition);
+                case DbExpressionKind.GroupBy:
+                    var group = (DbGroupByExpression)e;
+                    var names = ((RowType)((CollectionType)e.ResultType.EdmType).TypeUsage.EdmType).Properties;
+                    _groups[group.Input.GroupVariableName] = group.Input.VariableName;
+                    var keys = group.Keys.Select(Expr).ToList();
+                    var aggregates = group.Aggregates.Cast<DbFunctionAggregate>().Select(a => Aggregate(a));
+                    return "SELECT " + string.Join(", ", keys.Concat(aggregates).Select((c, i) => c + " AS " + NpgsqlServices.Quote(names[i].Name)))
+                        + " FROM " + From(group.Input.Expression) + " AS " + NpgsqlServices.Quote(group.Input.VariableName)
+                        + (keys.Count == 0 ? "" : " GROUP BY " + string.Join(", ", keys));
+                case DbExpressionKind.NewInstance:
+                    // A collection written out in the tree, such as the single row that a scalar result is selected from.
+                    return string.Join(" UNION ALL ", ((DbNewInstanceExpression)e).Arguments.Select(a => "SELECT " + Columns(a)));
             }
             throw new NotSupportedException(e.ExpressionKind.ToString());
+        }
+
+        private string Aggregate(DbFunctionAggregate aggregate)
+        {
+            var arguments = aggregate.Arguments.Select(Expr).ToList();
+            return "CAST(" + aggregate.Function.Name.ToUpperInvariant() + "(" + (aggregate.Distinct ? "DISTINCT " : "") + string.Join(", ", arguments) + ") AS " + Type(aggregate.ResultType) + ")";
+        }
+
+        private string Columns(DbExpression e)
+        {
+            var columns = new List<string>();
+            Columns(e, "", columns);
+            return string.Join(", ", columns);
+        }
+
+        private void Columns(DbExpression e, string prefix, List<string> columns)
+        {
+            var row = e as DbNewInstanceExpression;
+            if (row != null && !(e.ResultType.EdmType is PrimitiveType))
+            {
+                var members = ((StructuralType)e.ResultType.EdmType).Members;
+                for (var i = 0; i < row.Arguments.Count; i++)
+                {
+                    Columns(row.Arguments[i], Name(prefix, members[i].Name), columns);
+                }
+                return;
+            }
+            var type = e.ResultType;
+            var path = new List<string>();
+            while (e.ExpressionKind == DbExpressionKind.Property && !(e.ResultType.EdmType is PrimitiveType))
+            {
+                path.Insert(0, ((DbPropertyExpression)e).Property.Name);
+                e = ((DbPropertyExpression)e).Instance;
+            }
+            if (e.ExpressionKind == DbExpressionKind.VariableReference)
+            {
+                var variable = ((DbVariableReferenceExpression)e).VariableName;
+                var at = string.Join(".", path);
+                columns.AddRange(Paths(type).Select(p => Variable(variable, Name(at, p)) + " AS " + Alias(Name(prefix, p))));
+                return;
+            }
+            columns.Add(Expr(e) + " AS " + Alias(prefix));
+        }
+
+        // The primitive members of a type by path; "" for a primitive type itself.
+        private static IEnumerable<string> Paths(TypeUsage type)
+        {
+            var structural = type.EdmType as StructuralType;
+            if (structural == null)
+            {
+                return new[] { "" };
+            }
+            return structural.Members.Where(m => m is EdmProperty).SelectMany(m => Paths(((EdmProperty)m).TypeUsage).Select(p => Name(m.Name, p)));
+        }
+
+        private static string Name(string prefix, string path)
+        {
+            return prefix == "" ? path : path == "" ? prefix : prefix + "." + path;
+        }
+
+        private static string Variable(string variable, string path)
+        {
+            return NpgsqlServices.Quote(variable) + "." + Alias(path);
+        }
+
+        // A select of primitive values names its one column "Value".
+        private static string Alias(string path)
+        {
+            return NpgsqlServices.Quote(path == "" ? "Value" : path);
         }
 
         private string Expr(DbExpression e)
@@ -127,12 +208,18 @@ namespace EF6Npgsql
                 case DbExpressionKind.ParameterReference:
                     return "@" + ((DbParameterReferenceExpression)e).ParameterName;
                 case DbExpressionKind.Null:
-                    return "NULL";
+                    return "CAST(NULL AS " + Type(e.ResultType) + ")";
                 case DbExpressionKind.VariableReference:
-                    return NpgsqlServices.Quote(((DbVariableReferenceExpression)e).VariableName);
                 case DbExpressionKind.Property:
-                    var property = (DbPropertyExpression)e;
-                    return Expr(property.Instance) + "." + NpgsqlServices.Quote(property.Property.Name);
+                    var path = new List<string>();
+                    while (e.ExpressionKind == DbExpressionKind.Property)
+                    {
+                        path.Insert(0, ((DbPropertyExpression)e).Property.Name);
+                        e = ((DbPropertyExpression)e).Instance;
+                    }
+                    var variable = ((DbVariableReferenceExpression)e).VariableName;
+                    string group;
+                    return Variable(_groups.TryGetValue(variable, out group) ? group : variable, string.Join(".", path));
                 case DbExpressionKind.And:
                     return "(" + Expr(((DbAndExpression)e).Left) + " AND " + Expr(((DbAndExpression)e).Right) + ")";
                 case DbExpressionKind.Or:
@@ -149,9 +236,38 @@ namespace EF6Npgsql
                 case DbExpressionKind.GreaterThanOrEquals:
                     var comparison = (DbComparisonExpression)e;
                     return "(" + Expr(comparison.Left) + " " + Operators[e.ExpressionKind] + " " + Expr(comparison.Right) + ")";
+                case DbExpressionKind.Case:
+                    var when = (DbCaseExpression)e;
+                    return "CASE" + string.Concat(when.When.Select((w, i) => " WHEN " + Expr(w) + " THEN " + Expr(when.Then[i]))) + " ELSE " + Expr(when.Else) + " END";
+                case DbExpressionKind.Like:
+                    var like = (DbLikeExpression)e;
+                    return "(" + Expr(like.Argument) + " LIKE " + Expr(like.Pattern) + (like.Escape.ExpressionKind == DbExpressionKind.Null ? "" : " ESCAPE " + Expr(like.Escape)) + ")";
+                case DbExpressionKind.In:
+                    var @in = (DbInExpression)e;
+                    return "(" + Expr(@in.Item) + " IN (" + string.Join(", ", @in.List.Select(Expr)) + "))";
+                case DbExpressionKind.IsEmpty:
+                    return "(NOT EXISTS (" + Select(((DbIsEmptyExpression)e).Argument) + "))";
             }
             throw new NotSupportedException(e.ExpressionKind.ToString());
         }
+
+        private static string Type(TypeUsage type)
+        {
+            return Types[((PrimitiveType)type.EdmType).PrimitiveTypeKind];
+        }
+
+        private static readonly Dictionary<PrimitiveTypeKind, string> Types = new Dictionary<PrimitiveTypeKind, string>
+        {
+            { PrimitiveTypeKind.Boolean, "boolean" }, { PrimitiveTypeKind.Byte, "smallint" }, { PrimitiveTypeKind.Int16, "smallint" },
+            { PrimitiveTypeKind.Int32, "integer" }, { PrimitiveTypeKind.Int64, "bigint" }, { PrimitiveTypeKind.Double, "double precision" },
+            { PrimitiveTypeKind.Decimal, "numeric" }, { PrimitiveTypeKind.String, "text" }, { PrimitiveTypeKind.DateTime, "timestamp" },
+            { PrimitiveTypeKind.Binary, "bytea" },
+        };
+
+        private static readonly Dictionary<DbExpressionKind, string> Joins = new Dictionary<DbExpressionKind, string>
+        {
+            { DbExpressionKind.InnerJoin, "INNER JOIN" }, { DbExpressionKind.LeftOuterJoin, "LEFT OUTER JOIN" },
+        };
 
         private static readonly Dictionary<DbExpressionKind, string> Operators = new Dictionary<DbExpressionKind, string>
         {
