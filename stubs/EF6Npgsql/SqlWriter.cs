@@ -109,7 +109,9 @@ namespace EF6Npgsql
                 case DbExpressionKind.InnerJoin:
                 case DbExpressionKind.LeftOuterJoin:
                     var join = (DbJoinExpression)e;
-                    var columns = new[] { join.Left, join.Right }.SelectMany(i => Paths(i.VariableType).Select(p => Variable(i.VariableName, p) + " AS " + Alias(Name(i.VariableName, p))));
+                    var columns = new List<string>();
+                    Columns(join.Left.Variable, join.Left.VariableName, columns);
+                    Columns(join.Right.Variable, join.Right.VariableName, columns);
                     return "SELECT " + string.Join(", ", columns) + Source(join.Left) + " " + Joins[e.ExpressionKind] + " " + From(join.Right.Expression)
                         + " AS " + NpgsqlServices.Quote(join.Right.VariableName) + " ON " + Expr(join.JoinCondition);
                 case DbExpressionKind.GroupBy:
@@ -143,8 +145,13 @@ namespace EF6Npgsql
 
         private void Columns(DbExpression e, string prefix, List<string> columns)
         {
+            if (e.ResultType.EdmType is PrimitiveType)
+            {
+                columns.Add(Expr(e) + " AS " + Alias(prefix));
+                return;
+            }
             var row = e as DbNewInstanceExpression;
-            if (row != null && !(e.ResultType.EdmType is PrimitiveType))
+            if (row != null)
             {
                 var members = ((StructuralType)e.ResultType.EdmType).Members;
                 for (var i = 0; i < row.Arguments.Count; i++)
@@ -153,21 +160,24 @@ namespace EF6Npgsql
                 }
                 return;
             }
-            var type = e.ResultType;
-            var path = new List<string>();
-            while (e.ExpressionKind == DbExpressionKind.Property && !(e.ResultType.EdmType is PrimitiveType))
+            columns.AddRange(Paths(e.ResultType).Select(p => Column(e, p) + " AS " + Alias(Name(prefix, p))));
+        }
+
+        // The column that a chain of properties from a variable, followed by the path below it, names.
+        private string Column(DbExpression e, string path)
+        {
+            while (e.ExpressionKind == DbExpressionKind.Property)
             {
-                path.Insert(0, ((DbPropertyExpression)e).Property.Name);
+                path = Name(((DbPropertyExpression)e).Property.Name, path);
                 e = ((DbPropertyExpression)e).Instance;
             }
-            if (e.ExpressionKind == DbExpressionKind.VariableReference)
+            var variable = e as DbVariableReferenceExpression;
+            if (variable == null)
             {
-                var variable = ((DbVariableReferenceExpression)e).VariableName;
-                var at = string.Join(".", path);
-                columns.AddRange(Paths(type).Select(p => Variable(variable, Name(at, p)) + " AS " + Alias(Name(prefix, p))));
-                return;
+                throw new NotSupportedException(e.ExpressionKind.ToString());
             }
-            columns.Add(Expr(e) + " AS " + Alias(prefix));
+            string group;
+            return NpgsqlServices.Quote(_groups.TryGetValue(variable.VariableName, out group) ? group : variable.VariableName) + "." + Alias(path);
         }
 
         // The primitive members of a type by path; "" for a primitive type itself.
@@ -184,11 +194,6 @@ namespace EF6Npgsql
         private static string Name(string prefix, string path)
         {
             return prefix == "" ? path : path == "" ? prefix : prefix + "." + path;
-        }
-
-        private static string Variable(string variable, string path)
-        {
-            return NpgsqlServices.Quote(variable) + "." + Alias(path);
         }
 
         // A select of primitive values names its one column "Value".
@@ -211,15 +216,7 @@ namespace EF6Npgsql
                     return "CAST(NULL AS " + Type(e.ResultType) + ")";
                 case DbExpressionKind.VariableReference:
                 case DbExpressionKind.Property:
-                    var path = new List<string>();
-                    while (e.ExpressionKind == DbExpressionKind.Property)
-                    {
-                        path.Insert(0, ((DbPropertyExpression)e).Property.Name);
-                        e = ((DbPropertyExpression)e).Instance;
-                    }
-                    var variable = ((DbVariableReferenceExpression)e).VariableName;
-                    string group;
-                    return Variable(_groups.TryGetValue(variable, out group) ? group : variable, string.Join(".", path));
+                    return Column(e, "");
                 case DbExpressionKind.And:
                     return "(" + Expr(((DbAndExpression)e).Left) + " AND " + Expr(((DbAndExpression)e).Right) + ")";
                 case DbExpressionKind.Or:

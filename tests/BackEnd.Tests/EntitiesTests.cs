@@ -83,7 +83,7 @@ namespace BackEnd.Tests
         {
             var tag = Guid.NewGuid().ToString("N");
             var now = DateTime.Now;
-            var ids = new long[3];
+            long[] ids;
             using (var db = new Entities())
             {
                 var levels = new[] { 2, 5, 7 };
