@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Security.Authentication;
 using System.Web.Security;
 using Microsoft.AspNet.SignalR.Client;
 using Newtonsoft.Json;
@@ -49,7 +50,7 @@ namespace TelraTia
         {
             try
             {
-                if(_hub != null && _hub.State == ConnectionState.Connected)
+                if(_hub != null && _hub.State != ConnectionState.Disconnected)
                 {
                     _hub.Stop();
                 }
@@ -66,22 +67,22 @@ namespace TelraTia
                 else
                 {
                     Console.WriteLine(@"Login failed");
+                    throw new AuthenticationException(@"Login failed");
                 }
 
                 OnHandleServerMessage();
-                _hub.Start();
-                _hub.StateChanged += _hub_StateChanged;
-
                 _onConnected = onConnected;
+                _hub.StateChanged += _hub_StateChanged;
+                _hub.Start();
             }
             catch (Exception)
             {
-                // ignored
+                throw;
             }
         }
         public void Disconnect()
         {
-            if(_hub != null && _hub.State == ConnectionState.Connected)
+            if(_hub != null && _hub.State != ConnectionState.Disconnected)
             {
                 _hub.Stop();
             }

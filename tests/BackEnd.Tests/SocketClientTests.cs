@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Reflection;
+using System.Security.Authentication;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using TelraTia;
@@ -39,6 +40,24 @@ namespace BackEnd.Tests
             {
                 Assert.Null(typeof(SocketClient).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client));
             }
+
+            // Disconnect while still connecting stops the connection.
+            client.Connect("token-1", () => { });
+            client.Disconnect();
+            Assert.False(client.IsConnected);
+
+            // Connect while still connecting stops the hub it replaces, so a NOTIFY arrives once.
+            var notifies = 0;
+            client.OnServerNotifyHandler += r => Interlocked.Increment(ref notifies);
+            client.Connect("token-1", () => { });
+            Connected(client, "token-1");
+            var other = Connected(new SocketClient(), "token-2");
+            other.SendPrivateMessage(1, "one", "once");
+            Assert.True(WaitFor(() => notifies > 0));
+            Thread.Sleep(1000);
+            Assert.Equal(1, notifies);
+            client.Disconnect();
+            other.Disconnect();
         }
 
         [Fact]
@@ -102,22 +121,23 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void WrongTokenPrintsLoginFailedAndNeverConnects()
+        public void WrongTokenPrintsLoginFailedThrowsAndNeverConnects()
         {
             var output = new StringWriter();
             var console = Console.Out;
             Console.SetOut(output);
             var connected = false;
+            var client = new SocketClient();
             try
             {
-                new SocketClient().Connect("wrong", () => connected = true);
+                Assert.Throws<AuthenticationException>(() => client.Connect("wrong", () => connected = true));
             }
             finally
             {
                 Console.SetOut(console);
             }
             Assert.Equal("Login failed", output.ToString().Trim());
-            Assert.False(WaitFor(() => connected, 3000));
+            Assert.False(WaitFor(() => connected || client.IsConnected, 3000));
         }
     }
 }
