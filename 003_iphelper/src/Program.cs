@@ -143,9 +143,8 @@ namespace iphelper
                     select t).ToList())
                 {
                     nicDesc = t.Description;
-                    ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                    ManagementObjectCollection moc = mc.GetInstances();
-
+                    using (ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                    using (ManagementObjectCollection moc = mc.GetInstances())
                     foreach (ManagementObject mo in moc)
                     {
                         // The WMI configuration is matched to the adapter by its exact
@@ -264,9 +263,9 @@ namespace iphelper
 
             try
             {
-                Process p = Process.Start(processStartInfo);
                 // With a positive timeout, this returns false if the process is still running when
                 // the wait ends. With no timeout it returns true without waiting.
+                using (Process p = Process.Start(processStartInfo))
                 if (timeout > 0)
                 {
                     return p.WaitForExit(timeout);

@@ -57,8 +57,8 @@ namespace iphelper
         /// <returns></returns>
         public static string GetString(string path, string keyString)
         {
-            RegistryKey r = Registry.LocalMachine.OpenSubKey(path);
             // This returns null when either the key or the value is missing.
+            using (RegistryKey r = Registry.LocalMachine.OpenSubKey(path))
             return r?.GetValue(keyString)?.ToString();
         }
         /// <summary>
