@@ -32,9 +32,7 @@ namespace Model
         public byte MemberStatus { get; set; }
         [DataMember]
         public Nullable<long> ChannelID { get; set; }
-        [DataMember]
         public string Password { get; set; }
-        [DataMember]
         public string Salt { get; set; }
         [DataMember]
         public byte LoginStatus { get; set; }

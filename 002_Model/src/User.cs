@@ -18,11 +18,9 @@ namespace Model
         [DataMember]
         public string UserName { get; set; }
         /// <summary>
-        /// Travels with Salt; both are serialized with the entity.
+        /// Kept with Salt; neither is serialized with the entity.
         /// </summary>
-        [DataMember]
         public string Password { get; set; }
-        [DataMember]
         public string Salt { get; set; }
         [DataMember]
         public string EmailAddress { get; set; }

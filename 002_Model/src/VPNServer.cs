@@ -36,12 +36,10 @@ namespace Model
         public string IP { get; set; }
         [DataMember]
         public int Port { get; set; }
-        [DataMember]
-        public string UserName { get; set; }
         /// <summary>
-        /// Credentials are data members, so they go out with every serialized server.
+        /// Credentials are no data members, so they stay out of every serialized server.
         /// </summary>
-        [DataMember]
+        public string UserName { get; set; }
         public string Password { get; set; }
         [DataMember]
         public System.DateTime CreatedDate { get; set; }
@@ -60,7 +58,6 @@ namespace Model
         /// </summary>
         [DataMember]
         public long VPNGroupID { get; set; }
-        [DataMember]
         public string RemotePassword { get; set; }
         [DataMember]
         public string MaskIP { get; set; }

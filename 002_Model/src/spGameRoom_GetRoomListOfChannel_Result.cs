@@ -44,10 +44,11 @@ namespace Model
             get { return _MemberInRoom; }
             set
             {
-                // Only DisplayMemberInRoom is announced here; bindings to MemberPc or MemberInRoom
+                // DisplayMemberInRoom and MemberPc are announced here; bindings to MemberInRoom
                 // get no change notification from this setter.
                 _MemberInRoom = value;
                 OnPropertyChanged("DisplayMemberInRoom");
+                OnPropertyChanged("MemberPc");
             }
         }
 

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using System.Runtime.Serialization;
 using System.Threading;
+using System.Xml;
 using Model;
 using Xunit;
 
@@ -73,10 +76,28 @@ namespace BackEnd.Tests
             Assert.Equal("/images/room.png", icon.UriSource.OriginalString);
             r.Avatar = "/images/other.png";
             Assert.Same(icon, r.RoomIcon);
-            string changed = null;
-            r.PropertyChanged += (s, e) => changed = e.PropertyName;
+            var changed = new List<string>();
+            r.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
             r.MemberInRoom = 1;
-            Assert.Equal("DisplayMemberInRoom", changed);
+            Assert.Equal(new[] { "DisplayMemberInRoom", "MemberPc" }, changed);
+        }
+
+        [Fact]
+        public void CredentialsStayOutOfSerializedEntities()
+        {
+            foreach (var entity in new object[] {
+                new VPNServer { VPNServerName = "ann", UserName = "secret", Password = "secret", RemotePassword = "secret" },
+                new User { UserName = "ann", Password = "secret", Salt = "secret" },
+                new Member { MemberName = "ann", Password = "secret", Salt = "secret" } })
+            {
+                var xml = new StringWriter();
+                using (var writer = XmlWriter.Create(xml))
+                {
+                    new DataContractSerializer(entity.GetType()).WriteObject(writer, entity);
+                }
+                Assert.Contains("ann", xml.ToString());
+                Assert.DoesNotContain("secret", xml.ToString());
+            }
         }
 
         [Fact]

@@ -86,7 +86,7 @@ namespace Model.ViewDemo
             {
                 Avatar="/images/Warcraft.png",
                 ChannelName="Warcraft 3",
-                ChannelID=5,
+                ChannelID=6,
                 Description="Warcraft 3 Frozen Throne"
 
             }
@@ -107,7 +107,7 @@ namespace Model.ViewDemo
 
             new DataImage
             {
-                UrlImage="htttp://203.0.113.10/img/banner-login-top.png",
+                UrlImage="http://203.0.113.10/img/banner-login-top.png",
                 UrlWeb="https://portal.example/news/aoe-xuat-hien-tren-vtv6-chim-se-di-nang-tro-thanh-hien-tuong-cua-thang-3/",
                 UrlImageDefault="http://img.cdn.example/photo/Admin/2019/03/44d83ddec33349c934ebe939bd90e918.png",
                 UrlWebDefaul="https://portal.example/lien-he",
@@ -126,8 +126,8 @@ namespace Model.ViewDemo
 
             new DataImage
             {
-                 UrlImage="htttp://203.0.113.10/img/banner1.png",
-                 UrlWeb="htttps://portal.example/news/lmht-nhung-trang-phuc-dep-tang-ban-gai-trong-ngay-valentine-trang/",
+                 UrlImage="http://203.0.113.10/img/banner1.png",
+                 UrlWeb="https://portal.example/news/lmht-nhung-trang-phuc-dep-tang-ban-gai-trong-ngay-valentine-trang/",
                  UrlWebDefaul="https://portal.example/lien-he",
                  Position=3
             },
