@@ -37,7 +37,7 @@ namespace Model
         [DataMember]
         public int Port { get; set; }
         /// <summary>
-        /// Credentials are no data members, so they stay out of every serialized server.
+        /// Credentials are not data members, so they stay out of every serialized server.
         /// </summary>
         public string UserName { get; set; }
         public string Password { get; set; }
