@@ -19,13 +19,13 @@ namespace iphelper
             if (args.Length == 0) { return; }
             try
             {
-                var version = args[0];
+                var ipAddress = args[0];
                 // All changes are skipped unless the process already runs as Administrator.
                 if (IsAdministrator())
                 {
                     // "0" restores automatic addressing whatever the DHCP service state is. Any
                     // other value is applied only while that service is not running.
-                    if (version == "0")
+                    if (ipAddress == "0")
                     {
                         // Both the WMI/registry path and the netsh path are run for the same
                         // value. The netsh call targets the adapter by the fixed name "VPN - VPN
@@ -35,14 +35,14 @@ namespace iphelper
                     }
                     else if (IsDisabledDHCP())
                     { 
-                        if (!IsIPAddress(version))
+                        if (!IsIPAddress(ipAddress))
                         {
                             // Any argument that does not parse as an IP address, including
                             // non-numeric text, is replaced with a random 192.168.x.y address.
-                            version = GenerateIPAddress(new Random().Next(2000, 90000));
+                            ipAddress = GenerateIPAddress(new Random().Next(2000, 90000));
                         }
-                        SetStaticIPAddress(version);
-                        SetStaticIPAddress_cmd(version);
+                        SetStaticIPAddress(ipAddress);
+                        SetStaticIPAddress_cmd(ipAddress);
                     }
                 }
             }
@@ -58,9 +58,8 @@ namespace iphelper
         {
             try
             {
-                IPAddress wIPA;//通过对于点分IP地址的正确性判断，可解决大多数常识性输入错误。
-                bool wbl = IPAddress.TryParse(ip, out wIPA);
-                return wbl;
+                IPAddress address;//通过对于点分IP地址的正确性判断，可解决大多数常识性输入错误。
+                return IPAddress.TryParse(ip, out address);
             }
             catch { }
             return false;
@@ -110,18 +109,19 @@ namespace iphelper
         static string GenerateIPAddress(long memberID)
         {
             string ipAddress = "192.168.";
-            // Worked example: memberID 2000 gives temp 2000/250+4 = 12 and ipAdd2 2000%250+4 = 4,
-            // so 192.168.12.4. With Main's range of 2000 to 89999, ipAdd2 always falls in 4..253.
-            long temp = memberID / 250 + 4;
-            long ipAdd2 = memberID % 250 + 4;
-            // temp above 254 is folded again so the third octet stays valid. For example, 89999
+            // Worked example: memberID 2000 gives thirdOctet 2000/250+4 = 12 and fourthOctet
+            // 2000%250+4 = 4, so 192.168.12.4. With Main's range of 2000 to 89999, fourthOctet always
+            // falls in 4..253.
+            long thirdOctet = memberID / 250 + 4;
+            long fourthOctet = memberID % 250 + 4;
+            // thirdOctet above 254 is folded again so it stays valid. For example, 89999
             // gives 363, which folds to 363/250+4 = 5, producing 192.168.5.253.
-            while (temp > 254)
+            while (thirdOctet > 254)
             {
-                temp = temp / 250 + 4;
+                thirdOctet = thirdOctet / 250 + 4;
             }
 
-            ipAddress = ipAddress + temp.ToString() + "." + ipAdd2.ToString();
+            ipAddress = ipAddress + thirdOctet.ToString() + "." + fourthOctet.ToString();
             return ipAddress;
         }
 
@@ -137,12 +137,12 @@ namespace iphelper
             string nicDesc = "VPN Client Adapter";
             try
             {
-                foreach (var t in 
-                    (from t in NetworkInterface.GetAllNetworkInterfaces() 
-                    where t.Description.StartsWith(nicDesc) && !t.Name.StartsWith("VPN2") 
-                    select t).ToList())
+                foreach (var adapter in 
+                    (from adapter in NetworkInterface.GetAllNetworkInterfaces() 
+                    where adapter.Description.StartsWith(nicDesc) && !adapter.Name.StartsWith("VPN2") 
+                    select adapter).ToList())
                 {
-                    nicDesc = t.Description;
+                    nicDesc = adapter.Description;
                     using (ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
                     using (ManagementObjectCollection moc = mc.GetInstances())
                     foreach (ManagementObject mo in moc)
@@ -151,37 +151,37 @@ namespace iphelper
                         // description, which was copied from the network interface just above.
                         if (mo["Description"].Equals(nicDesc))
                         {
-                            foreach (var t1 in 
-                                (from t1 in t.GetIPProperties().UnicastAddresses 
-                                where t1.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork 
-                                select t1).ToList())
+                            foreach (var unicastAddress in 
+                                (from unicastAddress in adapter.GetIPProperties().UnicastAddresses 
+                                where unicastAddress.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork 
+                                select unicastAddress).ToList())
                             {
                                 try
                                 {
-                                    string str00 = t1.Address.ToString();
+                                    string address = unicastAddress.Address.ToString();
                                     // Only IPv4 addresses starting with "1" that differ from the
                                     // target are removed through netsh. This clears earlier
                                     // addresses such as 192.168.x.y before the new one is applied,
                                     // and leaves the target address in place.
-                                    if (str00.StartsWith("1") && str00 != ipAddress)
+                                    if (address.StartsWith("1") && address != ipAddress)
                                     {
-                                        var args2 = "interface ip delete address name=\"" + t.Name + "\" " + str00;
-                                        ExecutiveAdmin("netsh", args2, 2000);
+                                        var arguments = "interface ip delete address name=\"" + adapter.Name + "\" " + address;
+                                        ExecuteAsAdmin("netsh", arguments, 2000);
                                     }
                                 }
                                 catch { }
                             }
                             try
                             {
-                                string p = @"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters\Interfaces\" + t.Id;
+                                string keyPath = @"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters\Interfaces\" + adapter.Id;
                                 // The "0" argument from Main takes this branch. The registry is
                                 // switched to DHCP with empty address and mask lists before WMI
                                 // EnableDHCP is invoked, and the pause separates the two steps.
                                 if (ipAddress.StartsWith("0"))
                                 {
-                                    RegistryHelper.SaveValue(p, "EnableDHCP", 1);
-                                    RegistryHelper.SaveValue(p, "IPAddress", new string[] { });
-                                    RegistryHelper.SaveValue(p, "SubnetMask", new string[] { });
+                                    RegistryHelper.SaveValue(keyPath, "EnableDHCP", 1);
+                                    RegistryHelper.SaveValue(keyPath, "IPAddress", new string[] { });
+                                    RegistryHelper.SaveValue(keyPath, "SubnetMask", new string[] { });
                                     Thread.Sleep(200);
                                     mo.InvokeMethod("EnableDHCP", new object[] { });
                                 }
@@ -221,13 +221,13 @@ namespace iphelper
                 // uses.
                 if (ipAddress.StartsWith("0"))
                 {
-                    var args3 = "interface ip set address name=\"VPN - VPN Client\" dhcp";
-                    ExecutiveAdmin("netsh", args3, 3000);
+                    var arguments = "interface ip set address name=\"VPN - VPN Client\" dhcp";
+                    ExecuteAsAdmin("netsh", arguments, 3000);
                 }
                 else
                 {
-                    var args3 = "interface ip set address name=\"VPN - VPN Client\" static " + ipAddress + " 255.255.0.0";
-                    ExecutiveAdmin("netsh", args3, 3000);
+                    var arguments = "interface ip set address name=\"VPN - VPN Client\" static " + ipAddress + " 255.255.0.0";
+                    ExecuteAsAdmin("netsh", arguments, 3000);
                     
                 }
             }
@@ -244,7 +244,7 @@ namespace iphelper
         /// </summary>
         /// <param name="fileName"></param>
         /// <param name="arguments"></param>
-        static bool ExecutiveAdmin(string fileName, string arguments = null, int timeout = 0)
+        static bool ExecuteAsAdmin(string fileName, string arguments = null, int timeout = 0)
         {
             ProcessStartInfo processStartInfo = new ProcessStartInfo();
             // The "runas" verb is added only when the process is not elevated. From Main this is
