@@ -3,8 +3,6 @@ using System.Runtime.Serialization;
 
 namespace Model
 {
-    using System;
-    
     /// <summary>
     /// IsReference makes the serializer keep object identity, so a news item referenced twice in
     /// one graph is written once and shared after reading.

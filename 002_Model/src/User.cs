@@ -3,8 +3,6 @@ using System.Runtime.Serialization;
 
 namespace Model
 {
-    using System;
-    
     /// <summary>
     /// IsReference and KnownType let a user and its group cross the wire together even though each
     /// points to the other.

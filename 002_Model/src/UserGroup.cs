@@ -4,9 +4,6 @@ using System.Runtime.Serialization;
 
 namespace Model
 {
-    using System;
-    using System.Collections.Generic;
-    
     /// <summary>
     /// Back side of the User to UserGroup link; reference tracking stops the cycle from recursing
     /// while serializing.

@@ -4,9 +4,6 @@ using System.Runtime.Serialization;
 
 namespace Model
 {
-    using System;
-    using System.Collections.Generic;
-    
     /// <summary>
     /// Group of VPN servers; servers point back through VPNGroupID and VPNGroup.
     /// </summary>

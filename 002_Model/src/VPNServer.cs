@@ -4,9 +4,6 @@ using System.Runtime.Serialization;
 
 namespace Model
 {
-    using System;
-    using System.Collections.Generic;
-    
     /// <summary>
     /// Links to both rooms and its group; reference tracking keeps one copy of each shared object
     /// in a graph.

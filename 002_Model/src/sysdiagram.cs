@@ -3,8 +3,6 @@ using System.Runtime.Serialization;
 
 namespace Model
 {
-    using System;
-    
     /// <summary>
     /// Database's own diagram table; the definition is an opaque byte blob.
     /// </summary>
