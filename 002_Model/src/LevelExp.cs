@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace Model
 {
-    public class LevelExp : System.ComponentModel.INotifyPropertyChanged
+    public class LevelExp : INotifyPropertyChanged
     {
         int _Level;
         public int Level
@@ -43,7 +43,7 @@ namespace Model
                 int active = (_Exp * 5);
                 int target = _Level * 3 * 60;
 
-                float per = (active * 100f) / ((target));
+                float per = (active * 100f) / target;
 
                 return string.Format("Kinh nghiệm: {0}/{1} ({2}%)", active, target, per.ToString("0.00"));
 

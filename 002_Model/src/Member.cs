@@ -171,11 +171,11 @@ namespace Model
         }
         string _ChannelName;
 
-        public bool IsAdmin(string ChannelID)
+        public bool IsAdmin(string channelID)
         {
             // ChannelID.ToString() gives an empty string when the property has no value, so a null
             // argument never matches. The comparison is exact text, so "007" does not match 7.
-            return this.ChannelID.ToString() == ChannelID;
+            return ChannelID.ToString() == channelID;
         }
         #endregion
     }

@@ -52,7 +52,7 @@ namespace Model
             }
         }
 
-        BitmapImage _myBitmapImage = null;
+        BitmapImage _roomIcon = null;
 
         /// <summary>
         /// Fill ratio as text. Null count gives "0%", MaxMember of zero or less gives "-%". The
@@ -96,8 +96,6 @@ namespace Model
         {
             get
             {
-                BitmapImage image = new BitmapImage();
-
                 if (MemberInRoom == null)
                 {
                     return ("/Images/signal-bar/1.png");
@@ -162,21 +160,21 @@ namespace Model
                 }
                 else
                 {
-                    if (_myBitmapImage == null)
+                    if (_roomIcon == null)
                     {
-                        _myBitmapImage = new BitmapImage();
+                        _roomIcon = new BitmapImage();
                         // UriSource must be set between BeginInit and EndInit; EndInit starts the
                         // load.
-                        _myBitmapImage.BeginInit();
+                        _roomIcon.BeginInit();
 
                         // Accepts both relative paths and absolute URIs. A string that forms
                         // neither makes the Uri constructor throw from this getter.
-                        _myBitmapImage.UriSource = new Uri(Avatar, UriKind.RelativeOrAbsolute);
+                        _roomIcon.UriSource = new Uri(Avatar, UriKind.RelativeOrAbsolute);
 
-                        _myBitmapImage.EndInit();
+                        _roomIcon.EndInit();
                     }
 
-                    return _myBitmapImage;
+                    return _roomIcon;
                 }
             }
         }
