@@ -299,14 +299,14 @@ namespace ChatModel
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// propValue must match the property name exactly, or bindings listening for that name are
-        /// not updated.
+        /// propertyName must match the property's name exactly, or bindings listening for that name
+        /// are not updated.
         /// </summary>
-        protected void OnPropertyChanged(string propValue)
+        protected void OnPropertyChanged(string propertyName)
         {
             if (PropertyChanged != null)
             {
-                PropertyChanged(this, new PropertyChangedEventArgs(propValue));
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
 
