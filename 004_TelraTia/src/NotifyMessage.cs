@@ -4,7 +4,7 @@ namespace TelraTia
     {
         public string Message { get; set; }
     }
-    public class SendMessageData2 : MessageData
+    public class MemberMessageData : MessageData
     {
         public long MemberId { get; set; }
         public string MemberName { get; set; }

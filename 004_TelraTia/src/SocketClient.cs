@@ -48,37 +48,30 @@ namespace TelraTia
         
         public void Connect(string token, Action onConnected)
         {
-            try
+            if(_hub != null && _hub.State != ConnectionState.Disconnected)
             {
-                if(_hub != null && _hub.State != ConnectionState.Disconnected)
-                {
-                    _hub.Stop();
-                }
-
-                _hub = new HubConnection(DOMAIN);
-                _proxy = _hub.CreateHubProxy("Chat45Hub");
-
-                Cookie authCookie;
-                if(AuthenticateUser(token, out authCookie))
-                {
-                    _hub.CookieContainer = new CookieContainer();
-                    _hub.CookieContainer.Add(authCookie);
-                }
-                else
-                {
-                    Console.WriteLine(@"Login failed");
-                    throw new AuthenticationException(@"Login failed");
-                }
-
-                OnHandleServerMessage();
-                _onConnected = onConnected;
-                _hub.StateChanged += _hub_StateChanged;
-                _hub.Start();
+                _hub.Stop();
             }
-            catch (Exception)
+
+            _hub = new HubConnection(DOMAIN);
+            _proxy = _hub.CreateHubProxy("Chat45Hub");
+
+            Cookie authCookie;
+            if(AuthenticateUser(token, out authCookie))
             {
-                throw;
+                _hub.CookieContainer = new CookieContainer();
+                _hub.CookieContainer.Add(authCookie);
             }
+            else
+            {
+                Console.WriteLine(@"Login failed");
+                throw new AuthenticationException(@"Login failed");
+            }
+
+            OnHandleServerMessage();
+            _onConnected = onConnected;
+            _hub.StateChanged += _hub_StateChanged;
+            _hub.Start();
         }
         public void Disconnect()
         {
@@ -211,7 +204,7 @@ namespace TelraTia
         }
         public void SendPrivateMessage(long memberId, string memberName, string message)
         {
-            SendMessage(OperationCode.SEND_PRIVATE_MESSAGE, new SendMessageData2
+            SendMessage(OperationCode.SEND_PRIVATE_MESSAGE, new MemberMessageData
             {
                 MemberId = memberId,
                 MemberName = memberName,
@@ -279,21 +272,21 @@ namespace TelraTia
         }
         public void DeleteFriend(long memberId)
         {
-            SendMessage(OperationCode.DELETE_FRIEND, new SendMessageData2
+            SendMessage(OperationCode.DELETE_FRIEND, new MemberMessageData
             {
                 MemberId = memberId
             });
         }
         public void BlockFriend(long memberId)
         {
-            SendMessage(OperationCode.BLOCK_FRIEND, new SendMessageData2
+            SendMessage(OperationCode.BLOCK_FRIEND, new MemberMessageData
             {
                 MemberId = memberId
             });
         }
         public void UnBlockFriend(long memberId)
         {
-            SendMessage(OperationCode.UNBLOCK_FRIEND, new SendMessageData2
+            SendMessage(OperationCode.UNBLOCK_FRIEND, new MemberMessageData
             {
                 MemberId = memberId
             });
